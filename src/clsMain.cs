@@ -38,13 +38,13 @@ namespace KInSftps
             {
                 var keyFile = new PrivateKeyFile(pStPrivateKey);
 
-                var client = new SftpClient(pStHost, pStUser, keyFile);
+                using var client = new SftpClient(pStHost, pStUser, keyFile);
                 client.Connect();
 
                 // The file is written relative to this folder, keeping only its own name from the
                 // local path.
                 client.ChangeDirectory(pStPath);
-                using (FileStream lFsUploadFileMemory = new FileStream(pStFileToLoad, FileMode.Open))
+                using (FileStream lFsUploadFileMemory = new FileStream(pStFileToLoad, FileMode.Open, FileAccess.Read))
                 {
                     client.BufferSize = 4 * 1024;
                     client.UploadFile(lFsUploadFileMemory, Path.GetFileName(pStFileToLoad));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net.NetworkInformation;
 using KInSftps;
 using Xunit;
 
@@ -16,7 +17,9 @@ public class clsMainTests
         new Random().NextBytes(lBtData);
         File.WriteAllBytes(lStFile, lBtData);
 
-        Assert.Equal(0, clsMain.LoadFileSSH("localhost", Environment.UserName, "", mStKey, lStFile, lStPath));
+        // Otro programa tiene el archivo abierto para lectura.
+        using (File.OpenRead(lStFile))
+            Assert.Equal(0, clsMain.LoadFileSSH("localhost", Environment.UserName, "", mStKey, lStFile, lStPath));
         Assert.Equal(lBtData, File.ReadAllBytes(Path.Combine(lStPath, Path.GetFileName(lStFile))));
     }
 
@@ -24,5 +27,7 @@ public class clsMainTests
     public void LoadFileSSH_CarpetaInexistente()
     {
         Assert.Equal(1, clsMain.LoadFileSSH("localhost", Environment.UserName, "", mStKey, Path.GetTempFileName(), "/no/existe"));
+        // La conexión se cierra también cuando falla.
+        Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(), c => c.RemoteEndPoint.Port == 22 && c.State == TcpState.Established);
     }
 }
